@@ -51,8 +51,7 @@ namespace Matrix_Functions
             Point3d origin = mat.CoordinateSystem3d.Origin;
 
             // Build the new matrix with the adjusted vectors
-            Matrix3d newMat = BuildMatrix(xAxis, yAxis, zAxis, origin);
-            return newMat;
+            return BuildMatrix(xAxis, yAxis, zAxis, origin);
         }
 
         public static Matrix3d FlattenMatrixByX(Matrix3d mat)
@@ -72,9 +71,7 @@ namespace Matrix_Functions
             yAxis = zAxis.CrossProduct(xAxis).GetNormal();
 
             // Build the new matrix with the adjusted vectors
-            Matrix3d newMat = BuildMatrix(xAxis, yAxis, zAxis, mat.CoordinateSystem3d.Origin);
-
-            return newMat;
+            return BuildMatrix(xAxis, yAxis, zAxis, mat.CoordinateSystem3d.Origin);
         }
 
     }
